@@ -115,6 +115,25 @@ namespace XElvimexCM140MCLLib
         public __DXElvimexCamInterface_EColorGain_Alias ColorGain;
     }
     /// <summary>
+    /// Mode of the auto-exposure and auto-white-balance functions, as the component defines it.
+    /// </summary>
+    public enum __Enum_DXElvimexCamInterface__EAWMode_Alias
+    {
+    }
+    /// <summary>
+    /// Colour gain setting of DAutoFunction_NUC, as the component defines it.
+    /// </summary>
+    public enum __DXElvimexCamInterface_EColorGain_Alias
+    {
+    }
+    /// <summary>
+    /// The component's default interface. DXElvimexCam carries its id.
+    /// </summary>
+    [TypeLibType(4160), Guid("3D738589-091E-4A4A-AD02-E40C4E75DEB9"), ComImport]
+    public interface _DXElvimexCam
+    {
+    }
+    /// <summary>
     /// CoClass lets callers write new DXElvimexCam() and get an instance of DXElvimexCamClass
     /// created through COM.
     /// </summary>
