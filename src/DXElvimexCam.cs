@@ -59,6 +59,7 @@ namespace XElvimexCM140MCLLib
     [TypeLibType(0x1001)]
     [Guid("A2BD28FD-0ADC-43AF-A4F9-2B36675A685D")]
     [ComImport]
+    [ComEventInterface(typeof(_DXElvimexCamEvents), typeof(_DXElvimexCamEvents_EventProvider))]
     public interface _DXElvimexCamEvents_Event
     {
         event _DXElvimexCamEvents_OnlineStatusChangedEventHandler OnlineStatusChanged;
@@ -137,7 +138,7 @@ namespace XElvimexCM140MCLLib
     /// CoClass lets callers write new DXElvimexCam() and get an instance of DXElvimexCamClass
     /// created through COM.
     /// </summary>
-    [CoClass(typeof(DXElvimexCamClass)), TypeLibType(0x1041), Guid("3D738589-091E-4A4A-AD02-E40C4E75DEB9")]
+    [CoClass(typeof(DXElvimexCamClass)), TypeLibType(0x1041), Guid("3D738589-091E-4A4A-AD02-E40C4E75DEB9"), ComImport]
     public interface DXElvimexCam : _DXElvimexCam
     {
     }

@@ -1422,6 +1422,35 @@ namespace XElvimexCM140MCLLib
             this.m_ConnectionPointContainer = (IConnectionPointContainer) container;
         }
 
+        /// <summary>
+        /// Ends every subscription still held: unadvises each sink helper and releases the
+        /// connection point. Errors from COM are swallowed, so none escapes the finalizer.
+        /// </summary>
+        ~_DXElvimexCamEvents_EventProvider()
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
+                    {
+                        _DXElvimexCamEvents_SinkHelper helper = (_DXElvimexCamEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
+        }
+
         public void Dispose()
         {
             // Calls this object's Finalize method through reflection, so any cleanup placed there
