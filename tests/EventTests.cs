@@ -2,6 +2,7 @@ namespace XElvimexCM140MCLLib.Tests
 {
     using System;
     using System.Collections.Generic;
+    using System.Reflection;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
     using Xunit;
@@ -50,7 +51,7 @@ namespace XElvimexCM140MCLLib.Tests
             events.EEPROMAreaChanged += (area, offset, data) => this.Record("EEPROMAreaChanged", area, offset, data);
             List<string> sent = new List<string>();
             int value = 0;
-            foreach (var method in typeof(_DXElvimexCamEvents).GetMethods())
+            foreach (MethodInfo method in typeof(_DXElvimexCamEvents).GetMethods())
             {
                 Type type = method.GetParameters()[0].ParameterType;
                 object[] values = method.Name == "EEPROMAreaChanged" ? new object[] { 7, -8, 9 }
