@@ -59,7 +59,7 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     // The first subscription to any event sets up the connection point and list.
                     // Later subscriptions reuse them.
                     if (this.m_ConnectionPoint == null)
@@ -69,8 +69,8 @@ namespace XElvimexCM140MCLLib
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Advise returns a cookie that identifies this sink. Unadvise needs the same
                     // cookie, so it is stored on the helper.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     // The helper's delegate is set after Advise, so a notification arriving in
                     // between finds no handler on this helper.
                     helper.m_OnlineStatusChangedDelegate = value;
@@ -139,7 +139,7 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     // Init runs only on the first subscription while no connection point is held.
                     if (this.m_ConnectionPoint == null)
                     {
@@ -147,8 +147,8 @@ namespace XElvimexCM140MCLLib
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // The cookie from Advise is the only way to unadvise this sink later.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_SynchronizationStatusChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -206,7 +206,7 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
@@ -214,8 +214,8 @@ namespace XElvimexCM140MCLLib
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Advise happens under the lock, so a concurrent remove cannot release the
                     // connection point in the middle of it.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_SendingToCameraStatusChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -271,7 +271,7 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
@@ -279,8 +279,8 @@ namespace XElvimexCM140MCLLib
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Stores the returned cookie next, so that remove can unadvise this exact
                     // sink.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_ReceivingFromCameraStatusChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -338,15 +338,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Each handler costs its own Advise round trip to the component.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_CommPortChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -404,15 +404,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // The cookie identifies this sink at the connection point.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_ModelNameChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -468,7 +468,7 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
@@ -476,8 +476,8 @@ namespace XElvimexCM140MCLLib
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Advise is called once per subscription, even when other events already have
                     // sinks.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_CameraIDChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -532,15 +532,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // The cookie is kept on the helper for the matching Unadvise.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_FirmwareVersionChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -596,15 +596,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Each handler is advised separately under the shared lock.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_UserIDChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -659,15 +659,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Registers a new sink for this handler and keeps its cookie.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_ShutterModeChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -723,15 +723,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Advise returns the cookie stored on the line below.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_ShutterSpeedChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -787,15 +787,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Each subscription gets a sink of its own.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_ProgrammableExposureChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -851,15 +851,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // The cookie is saved for the later Unadvise.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_TriggerModeChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -914,15 +914,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Advise happens under the provider-wide lock.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_TriggerPolarityChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -977,15 +977,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Registers a separate sink for this handler.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_TriggerInputChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -1040,15 +1040,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Advise yields the cookie kept on the helper.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_BitAllocationChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -1104,15 +1104,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // One Advise per handler.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_ScanFormatChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -1168,15 +1168,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // The cookie is stored for Unadvise.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_VBinningChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -1232,15 +1232,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Each subscription is advised separately.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_GainLevelChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -1295,15 +1295,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // The cookie identifies this sink at the connection point.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_BlackLevelChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -1360,15 +1360,15 @@ namespace XElvimexCM140MCLLib
                 Monitor.Enter(this);
                 try
                 {
-                    int num;
+                    int cookie;
                     if (this.m_ConnectionPoint == null)
                     {
                         this.Init();
                     }
                     helper = new _DXElvimexCamEvents_SinkHelper();
                     // Advise for this handler's sink, under the shared lock.
-                    this.m_ConnectionPoint.Advise(helper, out num);
-                    helper.m_dwCookie = num;
+                    this.m_ConnectionPoint.Advise(helper, out cookie);
+                    helper.m_dwCookie = cookie;
                     helper.m_EEPROMAreaChangedDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
