@@ -33,10 +33,8 @@ namespace XElvimexCM140MCLLib
         private void Init()
         {
             IConnectionPoint ppCP = null;
-            // Id of the outgoing interface to connect to, given as a raw little-endian byte array.
-            Guid riid = new Guid(new byte[] { 
-                0xc6, 0x59, 7, 0xd1, 0xa5, 0xe5, 0xa2, 0x46, 0x89, 0xa6, 70, 0x97, 250, 0x63, 0x57, 150
-             });
+            // Id of the outgoing interface to connect to.
+            Guid riid = typeof(_DXElvimexCamEvents).GUID;
             // If the container has no such connection point, ppCP stays null and the following
             // Advise call fails.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
