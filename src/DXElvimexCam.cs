@@ -5,7 +5,7 @@ namespace XElvimexCM140MCLLib
     /// Outgoing event interface that the camera component calls on a sink. Each method is one
     /// change notification, and its parameters carry the new value.
     /// </summary>
-    [TypeLibType(4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("D10759C6-E5A5-46A2-89A6-4697FA635796")]
     [ComImport]
     public interface _DXElvimexCamEvents
@@ -56,7 +56,7 @@ namespace XElvimexCM140MCLLib
     /// Event-style view of the same notifications, so .NET code can subscribe with += and -=. The
     /// event provider implements it by wrapping connection-point calls.
     /// </summary>
-    [TypeLibType(0x1001)]
+    [TypeLibType(TypeLibTypeFlags.FAppObject | TypeLibTypeFlags.FDispatchable)]
     [Guid("A2BD28FD-0ADC-43AF-A4F9-2B36675A685D")]
     [ComImport]
     [ComEventInterface(typeof(_DXElvimexCamEvents), typeof(_DXElvimexCamEvents_EventProvider))]
@@ -88,7 +88,7 @@ namespace XElvimexCM140MCLLib
     /// Pack=4 and sequential layout fix the field offsets to match the native structure.
     /// Reordering, adding or retyping fields would shift every offset after the change.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=4), TypeLibType(0x1040), Guid("FA710692-1C47-408E-B7EA-49287296A6CE")]
+    [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=4), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("FA710692-1C47-408E-B7EA-49287296A6CE")]
     public struct DAutoFunction
     {
         /// <summary>
@@ -104,7 +104,7 @@ namespace XElvimexCM140MCLLib
     /// Starts with the same four fields as DAutoFunction, then appends further fields. Code that
     /// treats the two as sharing a prefix depends on that order staying the same.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=4), Guid("FA710691-1C47-408E-B7EA-49287296A6CE"), TypeLibType(0x1040)]
+    [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=4), Guid("FA710691-1C47-408E-B7EA-49287296A6CE"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public struct DAutoFunction_NUC
     {
         public __Enum_DXElvimexCamInterface__EAWMode_Alias AEMode;
@@ -130,7 +130,7 @@ namespace XElvimexCM140MCLLib
     /// <summary>
     /// The component's default interface. DXElvimexCam carries its id.
     /// </summary>
-    [TypeLibType(4160), Guid("3D738589-091E-4A4A-AD02-E40C4E75DEB9"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("3D738589-091E-4A4A-AD02-E40C4E75DEB9"), ComImport]
     public interface _DXElvimexCam
     {
     }
@@ -138,7 +138,7 @@ namespace XElvimexCM140MCLLib
     /// CoClass lets callers write new DXElvimexCam() and get an instance of DXElvimexCamClass
     /// created through COM.
     /// </summary>
-    [CoClass(typeof(DXElvimexCamClass)), TypeLibType(0x1041), Guid("3D738589-091E-4A4A-AD02-E40C4E75DEB9"), ComImport]
+    [CoClass(typeof(DXElvimexCamClass)), TypeLibType(TypeLibTypeFlags.FAppObject | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("3D738589-091E-4A4A-AD02-E40C4E75DEB9"), ComImport]
     public interface DXElvimexCam : _DXElvimexCam
     {
     }
